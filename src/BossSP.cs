@@ -84,30 +84,37 @@ public class BossSP : MonoBehaviour
         GameObject.Find("Loose").SetActive(false);
         GameObject.Find("Tie").SetActive(false);
 
-        // Each reward flag depends on which boss object is still present in the scene.
+        // Each reward flag depends on which boss object is still present in the scene. It is saved
+        // as well, since Deck.Start reads the flags back from PlayerPrefs.
         if (GameObject.Find("Bats") != null)
         {
             Deck.vampsword = true;
+            PlayerPrefs.SetInt("VampireSword", 1);
         }
         if (GameObject.Find("Jeff") != null)
         {
             Deck.broom = true;
+            PlayerPrefs.SetInt("Broom", 1);
         }
         if (GameObject.Find("Pumpking") != null)
         {
             Deck.pumpkin = true;
+            PlayerPrefs.SetInt("Pumpkin", 1);
         }
         if (GameObject.Find("Jerry") != null)
         {
             Deck.skeleaxe = true;
+            PlayerPrefs.SetInt("Skeleaxe", 1);
         }
         if (GameObject.Find("Zombie") != null)
         {
             Deck.zhead = true;
+            PlayerPrefs.SetInt("Zhead", 1);
         }
         if (GameObject.Find("Dracula") != null)
         {
             Deck.blood = true;
+            PlayerPrefs.SetInt("Blood", 1);
         }
     }
 
