@@ -407,6 +407,8 @@ public class Chest : Photon.MonoBehaviour
             StartCoroutine(ChestCooldown2());
         }
     }
+
+    [PunRPC]
     public void Blood()
     {
         randItem = "blood";

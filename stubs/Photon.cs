@@ -40,18 +40,20 @@ public class PhotonView : UnityEngine.MonoBehaviour
 
     public void RPC(string methodName, PhotonTargets target, params object[] parameters)
     {
-        if (target == PhotonTargets.All) Run(gameObject, methodName, parameters);
         if (PhotonNetwork.inRoom)
             PhotonNetwork.Send("rpc " + name + " " + methodName + string.Concat(parameters.Select(p => " " + (p is bool ? "b" : "i") + ":" + p)));
+        if (target == PhotonTargets.All) Run(gameObject, methodName, parameters);
     }
 
     /// <summary>Runs every [PunRPC] method of that name on the object's behaviours.</summary>
     internal static void Run(GameObject target, string methodName, object[] parameters)
     {
-        foreach (var b in target.components.OfType<UnityEngine.MonoBehaviour>())
+        var found = target.components.OfType<UnityEngine.MonoBehaviour>()
+            .Select(b => (b, m: b.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)))
+            .Where(f => f.m != null).ToList();
+        if (found.Count == 0) Console.Error.WriteLine("PhotonView with ID " + target.name + " has no method \"" + methodName + "\".");
+        foreach (var (b, m) in found)
         {
-            var m = b.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            if (m == null) continue;
             if (!m.IsDefined(typeof(PunRPC), false))
             {
                 Console.Error.WriteLine("PhotonView with ID " + target.name + " has no method \"" + methodName + "\" marked with the [PunRPC] attribute.");
@@ -97,7 +99,15 @@ public static class PhotonNetwork
         }
         writer = new StreamWriter(tcp.GetStream()) { AutoFlush = true };
         var reader = new StreamReader(tcp.GetStream());
-        new Thread(() => { string line; while ((line = reader.ReadLine()) != null) inbox.Enqueue(line); }) { IsBackground = true }.Start();
+        new Thread(() =>
+        {
+            try
+            {
+                string line;
+                while ((line = reader.ReadLine()) != null) inbox.Enqueue(line);
+            }
+            catch (IOException) { }
+        }) { IsBackground = true }.Start();
         var handler = new GameObject("PhotonMono");
         handler.AddComponent<PhotonHandler>();
         UnityEngine.Object.DontDestroyOnLoad(handler);

@@ -1,6 +1,4 @@
 // Stand-in for Unity's UI (UnityEngine.UI, UnityEngine.Events): the widgets' values, with clicks wired as the Inspector wires them.
-using System;
-
 namespace UnityEngine.Events
 {
     public delegate void UnityAction();
