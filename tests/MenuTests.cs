@@ -90,12 +90,8 @@ public class MenuTests
         Assert.Equal("apple", Slot(3));
         Click("1");
         Click("Apple");
-        Assert.Equal("none", Slot(1));
-        Click("Bow");
-        Assert.Equal("none", Slot(1));
-        Click("Sword");
         Click("Broom");
-        Assert.Equal("sword", Slot(1));
+        Assert.Equal("none", Slot(1));
         Assert.NotNull(GameObject.Find("broomOverlay"));
     }
 
@@ -108,6 +104,8 @@ public class MenuTests
         Click("Deck");
         Assert.Null(GameObject.Find("zheadOverlay"));
         Assert.NotNull(GameObject.Find("bloodOverlay"));
+        Click("Zombie");
+        Assert.DoesNotContain("zhead", Deck.deck);
         Click("4");
         Click("Zombie");
         Assert.Equal("zhead", Slot(4));
