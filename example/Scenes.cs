@@ -65,13 +65,12 @@ public static class Scenes
         foreach (var f in target.GetType().GetFields().Where(f => f.FieldType == typeof(Sprite))) f.SetValue(target, new Sprite(f.Name.ToLower()));
     }
 
-    static GameObject Bar<T>(string name, int side, GameObject panel) where T : Component, new()
+    static T Bar<T>(string name, int side, GameObject panel) where T : Component, new()
     {
         var bar = With<T>(name);
-        var slider = With<Slider>("Slider" + side).gameObject;
-        Set(bar, "Slider", slider);
+        Set(bar, "Slider", With<Slider>("Slider" + side).gameObject);
         Set(bar, "winloose", panel);
-        return slider;
+        return bar;
     }
 
     static void Menu()
@@ -165,9 +164,9 @@ public static class Scenes
         Obj("Loose", panel);
         for (int side = 1; side <= 2; side++)
         {
-            var slider = Bar<Player>("Player" + side + "_Healthbar", side, panel);
-            GameObject.Find("Player" + side + "_Healthbar").AddComponent<PhotonView>();
-            With<Image>("Fill" + side, slider);
+            var bar = Bar<Player>("Player" + side + "_Healthbar", side, panel);
+            bar.gameObject.AddComponent<PhotonView>();
+            With<Image>("Fill" + side, bar.Slider);
         }
         With<Image>("Shield1");
         With<Image>("Shield2");

@@ -39,6 +39,18 @@ public class DuelTests
         other.Until(s => s.Contains("scene 1 Game"));
     }
 
+    /// <summary>Two clients with these decks, brought into Game through the lobby, then the duel.</summary>
+    static void Duel(string masterItem, string otherItem, Action<Child, Child> play)
+    {
+        int port = FreePort();
+        using (var a = Client(masterItem, port))
+        using (var b = Client(otherItem, port))
+        {
+            Lobby(a, b);
+            play(a, b);
+        }
+    }
+
     static void Both(Child a, Child b, params string[] lines)
     {
         foreach (var client in new[] { a, b }) client.Until(s => Array.TrueForAll(lines, l => s.Contains("  " + l + "\n")));
@@ -47,25 +59,19 @@ public class DuelTests
     [Fact]
     public void LobbyBringsBothIntoGameAndLeaveTakesThemBack()
     {
-        int port = FreePort();
-        using (var a = Client("sword", port))
-        using (var b = Client("sword", port))
+        Duel("sword", "sword", (a, b) =>
         {
-            Lobby(a, b);
             Both(a, b, "Hightlight1: image none", "Hightlight2: image none (off)", "Slider1: slider 50");
             b.Send("click Leave");
             Both(a, b, "Reset");
-        }
+        });
     }
 
     [Fact]
     public void DuelRunsTheSameOnBothClientsUntilOneLoses()
     {
-        int port = FreePort();
-        using (var a = Client("zhead", port))
-        using (var b = Client("sword", port))
+        Duel("zhead", "sword", (a, b) =>
         {
-            Lobby(a, b);
             a.Send("click Chest");
             Both(a, b, "Player1_Slot1: animator zhead_appear", "Hightlight2: image none");
             b.Send("click Chest");
@@ -84,19 +90,16 @@ public class DuelTests
             string lost = b.Until(s => s.Contains("  Loose\n"));
             Assert.DoesNotContain("  Win\n", lost);
             Assert.Contains("timeScale 0", a.Until(s => s.Contains("  Win\n") && !s.Contains("  Loose\n")));
-        }
+        });
     }
 
     [Fact]
     public void DrawnBloodReachesBothClients()
     {
-        int port = FreePort();
-        using (var a = Client("blood", port))
-        using (var b = Client("blood", port))
+        Duel("blood", "blood", (a, b) =>
         {
-            Lobby(a, b);
             a.Send("click Chest");
             Both(a, b, "Player1_Slot1: animator blood_appear", "Item: image blood", "Hightlight2: image none");
-        }
+        });
     }
 }
