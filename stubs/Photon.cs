@@ -1,6 +1,5 @@
 // Stand-in for Photon PUN's client: PhotonNetwork, PhotonView and the types the scripts use, talking to PhotonServer.
 using System;
-using System.Collections;
 using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
@@ -59,14 +58,7 @@ public class PhotonView : UnityEngine.MonoBehaviour
                 Console.Error.WriteLine("PhotonView with ID " + target.name + " has no method \"" + methodName + "\" marked with the [PunRPC] attribute.");
                 continue;
             }
-            try
-            {
-                if (m.Invoke(b, parameters) is IEnumerator e) b.StartCoroutine(e);
-            }
-            catch (TargetInvocationException e)
-            {
-                Engine.Log(e.InnerException, b.GetType().Name + "." + methodName);
-            }
+            Engine.Invoke(b, m, parameters);
         }
     }
 }
@@ -174,8 +166,7 @@ public static class PhotonNetwork
 
         static void SendToScene(string message)
         {
-            foreach (var o in Engine.Objects.Where(o => o.activeInHierarchy))
-                foreach (var b in o.components.OfType<UnityEngine.MonoBehaviour>()) Engine.Call(b, message);
+            foreach (var b in Engine.Live()) Engine.Call(b, message);
         }
     }
 }

@@ -163,7 +163,7 @@ namespace UnityEngine
 
         public static IEnumerable<GameObject> Objects => objects.Where(o => !o.destroyed).ToList();
 
-        static IEnumerable<MonoBehaviour> Live() =>
+        internal static IEnumerable<MonoBehaviour> Live() =>
             Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
 
         /// <summary>Runs one frame that lasts the given seconds of real time.</summary>
@@ -218,14 +218,19 @@ namespace UnityEngine
         public static void Call(MonoBehaviour b, string method)
         {
             var m = b.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
-            if (m == null) return;
+            if (m != null) Invoke(b, m, null);
+        }
+
+        /// <summary>Runs a behaviour's method, starting it as a coroutine when it returns one; an exception is logged.</summary>
+        internal static void Invoke(MonoBehaviour b, MethodInfo m, object[] parameters)
+        {
             try
             {
-                if (m.Invoke(b, null) is IEnumerator e) b.StartCoroutine(e);
+                if (m.Invoke(b, parameters) is IEnumerator e) b.StartCoroutine(e);
             }
             catch (TargetInvocationException e)
             {
-                Log(e.InnerException, b.GetType().Name + "." + method);
+                Log(e.InnerException, b.GetType().Name + "." + m.Name);
             }
         }
 
