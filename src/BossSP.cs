@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Expects Bats, Smallbat1, Smallbat2, Win, Loose and Tie to be active at start; Find throws when
-/// one is missing or inactive.
+/// Expects Bats, Smallbat1 and Smallbat2 to be active at start, and Win, Loose and Tie under
+/// winloose; Find throws when one is missing or inactive.
 /// </summary>
 public class BossSP : MonoBehaviour
 {
@@ -35,9 +35,9 @@ public class BossSP : MonoBehaviour
         if (health <= 0 && GameObject.Find("Player1_Healthbar").GetComponent<PlayerSP>().health <= 0)
         {
             winloose.SetActive(true);
-            GameObject.Find("Win").SetActive(false);
-            GameObject.Find("Loose").SetActive(false);
-            GameObject.Find("Tie").SetActive(true);
+            winloose.transform.Find("Win").gameObject.SetActive(false);
+            winloose.transform.Find("Loose").gameObject.SetActive(false);
+            winloose.transform.Find("Tie").gameObject.SetActive(true);
             // A time scale of zero freezes frame-based movement and physics while the result panel
             // shows.
             Time.timeScale = 0;
@@ -80,9 +80,9 @@ public class BossSP : MonoBehaviour
         GameObject.Find("Empty").GetComponent<ChestSP>().enabled = false;
         winloose.SetActive(true);
         Time.timeScale = 0;
-        GameObject.Find("Win").SetActive(true);
-        GameObject.Find("Loose").SetActive(false);
-        GameObject.Find("Tie").SetActive(false);
+        winloose.transform.Find("Win").gameObject.SetActive(true);
+        winloose.transform.Find("Loose").gameObject.SetActive(false);
+        winloose.transform.Find("Tie").gameObject.SetActive(false);
 
         // Each reward flag depends on which boss object is still present in the scene. It is saved
         // as well, since Deck.Start reads the flags back from PlayerPrefs.

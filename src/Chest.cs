@@ -55,7 +55,7 @@ public class Chest : Photon.MonoBehaviour
     [PunRPC]
     void SetAll(int turn, bool chest, int num)
     {
-        turn = 1;
+        Chest.turn = 1;
         chest_openable = true;
     }
 

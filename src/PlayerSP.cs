@@ -40,9 +40,9 @@ public class PlayerSP : MonoBehaviour
         if (health <= 0 && GameObject.Find("Player2_Healthbar").GetComponent<BossSP>().health <= 0)
         {
             winloose.SetActive(true);
-            GameObject.Find("Win").SetActive(false);
-            GameObject.Find("Loose").SetActive(false);
-            GameObject.Find("Tie").SetActive(true);
+            winloose.transform.Find("Win").gameObject.SetActive(false);
+            winloose.transform.Find("Loose").gameObject.SetActive(false);
+            winloose.transform.Find("Tie").gameObject.SetActive(true);
             Time.timeScale = 0;
         }
         
@@ -76,9 +76,9 @@ public class PlayerSP : MonoBehaviour
         winloose.SetActive(true);
         // A turn of 0 and a disabled ChestSP stop further moves, alongside the frozen time scale.
         ChestSP.turn = 0;
-        GameObject.Find("Win").SetActive(false);
-        GameObject.Find("Loose").SetActive(true);
-        GameObject.Find("Tie").SetActive(false);
+        winloose.transform.Find("Win").gameObject.SetActive(false);
+        winloose.transform.Find("Loose").gameObject.SetActive(true);
+        winloose.transform.Find("Tie").gameObject.SetActive(false);
         GameObject.Find("Empty").GetComponent<ChestSP>().enabled = false;
         Time.timeScale = 0;
     }

@@ -74,6 +74,8 @@ namespace UnityEngine
             parent = p;
             p?.children.Add(this);
         }
+
+        public Transform Find(string n) => children.FirstOrDefault(c => c.name == n);
     }
 
     public class Behaviour : Component

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -22,6 +24,9 @@ public class BossTests
     [Fact]
     public void FightToWinUnlocksTheReward()
     {
+        var stderr = Console.Error;
+        var errors = new StringWriter();
+        Console.SetError(errors);
         Fight("bats", "zhead");
         Assert.Equal(6, Scene);
         Boss.health = 20;
@@ -36,6 +41,8 @@ public class BossTests
         Assert.True(Hero.health > 0);
         Assert.True(Boss.health <= 0);
         Assert.Equal(Boss.health, Get<Slider>("Slider2").value);
+        Console.SetError(stderr);
+        Assert.DoesNotContain("Update", errors.ToString());
 
         Click("Back");
         Click("Deck");
@@ -109,6 +116,9 @@ public class BossTests
     [Fact]
     public void LossAndTieShowTheirResult()
     {
+        var stderr = Console.Error;
+        var errors = new StringWriter();
+        Console.SetError(errors);
         Fight("dracula", "sword");
         Hero.health = 0;
         Wait(0.05f);
@@ -126,5 +136,7 @@ public class BossTests
         Assert.Null(GameObject.Find("Win"));
         Assert.Null(GameObject.Find("Loose"));
         Assert.False(Deck.blood);
+        Console.SetError(stderr);
+        Assert.DoesNotContain("Update", errors.ToString());
     }
 }
